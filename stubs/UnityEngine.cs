@@ -36,12 +36,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() where T : Component {
-			foreach (Component component in components) {
-				if (component is T found) {
-					return found;
-				}
-			}
-			return null;
+			return (T)components.Find(component => component is T);
 		}
 
 		public GUITexture guiTexture => GetComponent<GUITexture>();
@@ -100,37 +95,12 @@ namespace UnityEngine {
 		}
 	}
 
-	public struct Vector3 {
-		public float x, y, z;
+	public record struct Vector3(float x, float y, float z);
 
-		public Vector3(float x, float y, float z) {
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
-	}
+	public record struct Rect(float x, float y, float width, float height);
 
-	public struct Rect {
-		public float x, y, width, height;
-
-		public Rect(float x, float y, float width, float height) {
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
-		}
-	}
-
-	public struct Color {
-		public float r, g, b, a;
+	public record struct Color(float r, float g, float b, float a) {
 		public static readonly Color white = new Color(1, 1, 1, 1);
-
-		public Color(float r, float g, float b, float a) {
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
 	}
 
 	public static class Screen {
