@@ -4,29 +4,23 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public class GameObject {
-		internal static List<GameObject> level = new List<GameObject>();
-		private List<Component> components = new List<Component>();
+		internal static List<GameObject> level = new();
+		private List<Component> components = new();
 		public string name;
 		public string tag;
 		public bool activeSelf = true;
-		public Transform transform = new Transform();
+		public Transform transform = new();
 
 		public GameObject(string name) {
 			this.name = name;
 			level.Add(this);
 		}
 
-		public static GameObject Find(string name) {
-			return level.Find(o => o.activeSelf && o.name == name);
-		}
+		public static GameObject Find(string name) => level.Find(o => o.activeSelf && o.name == name);
 
-		public static GameObject[] FindGameObjectsWithTag(string tag) {
-			return level.FindAll(o => o.activeSelf && o.tag == tag).ToArray();
-		}
+		public static GameObject[] FindGameObjectsWithTag(string tag) => level.FindAll(o => o.activeSelf && o.tag == tag).ToArray();
 
-		public void SetActive(bool value) {
-			activeSelf = value;
-		}
+		public void SetActive(bool value) => activeSelf = value;
 
 		public T AddComponent<T>() where T : Component, new() {
 			T component = new T();
@@ -35,9 +29,7 @@ namespace UnityEngine {
 			return component;
 		}
 
-		public T GetComponent<T>() where T : Component {
-			return (T)components.Find(component => component is T);
-		}
+		public T GetComponent<T>() where T : Component => (T)components.Find(component => component is T);
 
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 		public AudioSource audio => GetComponent<AudioSource>();
@@ -91,7 +83,7 @@ namespace UnityEngine {
 		public Vector3 position;
 
 		public void Translate(Vector3 translation) {
-			position = new Vector3(position.x + translation.x, position.y + translation.y, position.z + translation.z);
+			position = new(position.x + translation.x, position.y + translation.y, position.z + translation.z);
 		}
 	}
 
@@ -100,7 +92,7 @@ namespace UnityEngine {
 	public record struct Rect(float x, float y, float width, float height);
 
 	public record struct Color(float r, float g, float b, float a) {
-		public static readonly Color white = new Color(1, 1, 1, 1);
+		public static readonly Color white = new(1, 1, 1, 1);
 	}
 
 	public static class Screen {

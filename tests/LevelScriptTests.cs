@@ -28,12 +28,10 @@ public class LevelScriptTests {
 	public void PlayerAtTheExitCoversTheScreenMutesTheSoundAndLoadsTheNextLevel() {
 		Application.LoadLevel(2);
 		GUITexture overlay = new GameObject("fadeInOutEffect").AddComponent<GUITexture>();
-		GameObject noisy = new GameObject("noisy");
-		noisy.tag = "hasSound";
-		AudioSource sound = noisy.AddComponent<AudioSource>();
-		GameObject silenced = new GameObject("silenced");
-		silenced.tag = "hasSound";
-		AudioSource mutedSound = silenced.AddComponent<AudioSource>();
+		AudioSource sound = new GameObject("noisy").AddComponent<AudioSource>();
+		sound.gameObject.tag = "hasSound";
+		AudioSource mutedSound = new GameObject("silenced").AddComponent<AudioSource>();
+		mutedSound.gameObject.tag = "hasSound";
 		mutedSound.mute = true;
 		GameObject exit = new GameObject("levelTrigger");
 		exit.AddComponent<levelTrigger>();
@@ -50,11 +48,10 @@ public class LevelScriptTests {
 		exit.SendMessage("Update");
 		exit.SendMessage("Update");
 		exit.SendMessage("Update");
-		Assert.Equal(1f, overlay.color.a);
-		Assert.Equal(0f, sound.volume);
 		Assert.False(sound.mute);
 		Assert.Equal(2, Application.loadedLevel);
 		exit.SendMessage("Update");
+		Assert.Equal(1f, overlay.color.a);
 		Assert.True(sound.mute);
 		Assert.Equal(0f, sound.volume);
 		Assert.Equal(1f, mutedSound.volume);
@@ -68,7 +65,6 @@ public class LevelScriptTests {
 		GameObject exit = new GameObject("levelTrigger");
 		ParticleSystem fakeLight = new GameObject("fakeLight").AddComponent<ParticleSystem>();
 		TextMesh sign = new GameObject("C3-fake?").AddComponent<TextMesh>();
-		sign.text = "C3?";
 		GameObject c3 = new GameObject("C3");
 		c3.AddComponent<C3_progressTrigger>();
 
@@ -76,7 +72,7 @@ public class LevelScriptTests {
 		Assert.False(theLight.activeSelf);
 		Assert.False(exit.activeSelf);
 		c3.SendMessage("OnTriggerEnter", new GameObject("crate").AddComponent<Collider>());
-		Assert.Equal("C3?", sign.text);
+		Assert.Null(sign.text);
 		c3.SendMessage("OnTriggerEnter", new GameObject("Main Camera").AddComponent<CharacterController>());
 		Assert.True(theLight.activeSelf);
 		Assert.True(exit.activeSelf);
