@@ -25,14 +25,14 @@ public class levelFadeIn : MonoBehaviour {
 			if (fadeTexture.color.a > 0.0) {
 				// From alpha 1 at a fadingSpeed of 0.4 per second, the fade-in lasts about 2.5
 				// seconds.
-				float newAlafa = fadeTexture.color.a - Time.deltaTime * fadingSpeed;
+				float newAlpha = fadeTexture.color.a - Time.deltaTime * fadingSpeed;
 				// Clamping keeps alpha from going negative, so a later frame sees exactly 0 and
 				// returns control.
-				if (newAlafa <0.0) {
-					newAlafa = 0.0f ;
+				if (newAlpha <0.0) {
+					newAlpha = 0.0f ;
 					
 				}
-				fadeTexture.color = new Color (fadeTexture.color.r, fadeTexture.color.g, fadeTexture.color.b, newAlafa) ;
+				fadeTexture.color = new Color (fadeTexture.color.r, fadeTexture.color.g, fadeTexture.color.b, newAlpha) ;
 			}
 			else {
 				if (fading){

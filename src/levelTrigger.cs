@@ -19,15 +19,15 @@ public class levelTrigger : MonoBehaviour {
 		if (fading) {
 			// From alpha 0 at a fadingSpeed of 0.2 per second, the screen is fully covered after
 			// about 5 seconds.
-			float newAlafa = fadeTexture.color.a + Time.deltaTime * fadingSpeed;
-			if (newAlafa >1.0) {
-				newAlafa = 1.0f ;
-				fadeTexture.color = new Color (fadeTexture.color.r, fadeTexture.color.g, fadeTexture.color.b, newAlafa) ;
+			float newAlpha = fadeTexture.color.a + Time.deltaTime * fadingSpeed;
+			if (newAlpha >1.0) {
+				newAlpha = 1.0f ;
+				fadeTexture.color = new Color (fadeTexture.color.r, fadeTexture.color.g, fadeTexture.color.b, newAlpha) ;
 				fading = false ;
 				// Loads the next level in build order once the overlay is opaque.
 				this.fadingFinishes ();
 			}
-			fadeTexture.color = new Color (fadeTexture.color.r, fadeTexture.color.g, fadeTexture.color.b, newAlafa) ;
+			fadeTexture.color = new Color (fadeTexture.color.r, fadeTexture.color.g, fadeTexture.color.b, newAlpha) ;
 			foreach ( GameObject noisyObject in this.objectsWithSound ){
 				if ( !noisyObject.audio.mute ){
 					float newSoundLevel = noisyObject.audio.volume - Time.deltaTime * soundFadeOutSpeed;
